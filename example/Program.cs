@@ -70,8 +70,8 @@ public static class Room
                 case ["rightclick"]:
                     Input.buttonDown = 1;
                     break;
-                case [var name, var message] when GameObject.Find(name) != null:
-                    GameObject.Find(name).SendMessage(message);
+                case [var name, var message] when GameObject.Find(name) is { } target:
+                    target.SendMessage(message);
                     break;
                 default:
                     Console.WriteLine("Can't act on: " + line);
