@@ -103,6 +103,16 @@ public class PotionTests
         Assert.Equal(sprite, Sprite(Assert.Single(Board())));
     }
 
+    [Fact]
+    public void CauldronEmptiesForTheNextBatchAndCooksOnlyWhatWentIn()
+    {
+        Play([.. Tentacle, "Cauldron OnMouseDown", "wait 6", "Cauldron OnMouseDown", "Cauldron OnMouseDown", "wait 1", "Cauldron OnMouseDown"]);
+        Assert.Equal(["Burned"], Board()[0].properties.Cast<string>());
+        Play(["Cauldron OnMouseDown", .. Eye, "wait 3.5", "Cauldron OnMouseDown"]);
+        Assert.Equal(["Burned", "Cooked"], Board()[0].properties.Cast<string>());
+        Assert.Empty(Board()[1].properties);
+    }
+
     public static TheoryData<string[], string, string, string> Potions => new()
     {
         { [.. Eye, .. Purple, .. Squares], "blue", "not more eyes!", "Failed shown" },

@@ -97,7 +97,7 @@ public class CauldronScript : MonoBehaviour {
             }
             
             //All items we put into our cauldron will reappear when we click on the cauldron
-            foreach(GameObject g in boardManager.itemsInBoard){
+            foreach(GameObject g in itemsInCauldron){
                 g.SetActive(true);
                 
                 //BOILING MEANS ALL ITEMS WILL TRANSLATE TO A "BURNED" PROPERTY
@@ -132,6 +132,10 @@ public class CauldronScript : MonoBehaviour {
                 }
                 
             }
+            
+            //The cauldron is empty and neutral again for the next batch
+            itemsInCauldron.Clear();
+            state = stateType.NEUTRAL;
         }
     }
     
@@ -139,7 +143,7 @@ public class CauldronScript : MonoBehaviour {
     //then switch to the simmering state, and then switch to the boiling state. There will be appropriate time intervals
     //between each of these states
     
-    //These states are the only time when "state" is changed outside Start()
+    //These states and taking the items out are the only times when "state" is changed outside Start()
     private IEnumerator StartCooking(){
         yield return new WaitForSeconds(3);
         print("SIMMERING");
