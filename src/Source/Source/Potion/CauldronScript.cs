@@ -45,10 +45,10 @@ public class CauldronScript : MonoBehaviour {
         cooking = false;
         
         
-        cloneSimmeringObject = (GameObject)Instantiate(simmeringObject, transform.position, Quaternion.identity);
+        cloneSimmeringObject = Instantiate(simmeringObject, transform.position, Quaternion.identity);
         cloneSimmeringObject.SetActive(false);
         
-        cloneBoilingObject = (GameObject)Instantiate(boilingObject, transform.position, Quaternion.identity);
+        cloneBoilingObject = Instantiate(boilingObject, transform.position, Quaternion.identity);
         cloneBoilingObject.SetActive(false);
         
     }

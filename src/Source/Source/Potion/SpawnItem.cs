@@ -18,7 +18,7 @@ public class SpawnItem : MonoBehaviour {
     //When we first click on a particular item, it will spawn a copy of that item until we mouse up/release the item
     public void OnMouseDown()
     {
-        clone = (GameObject)GameObject.Instantiate(item, Input.mousePosition, Quaternion.identity);
+        clone = GameObject.Instantiate(item, Input.mousePosition, Quaternion.identity);
         cloneActive = true; 
     }
     
